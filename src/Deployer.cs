@@ -1,3 +1,4 @@
+using FluentFTP;
 using StatiGen.Core.Interfaces;
 using StatiGen.Core.Models.Data;
 using StatiGen.Core.Models.Deployment;
@@ -47,5 +48,26 @@ public partial class Deployer : IDeployer
     public bool DeployAll(Deploy deploy, Site site, List<ActionObject> actions)
     {
         return DeployChanges(deploy, site, actions);
+    }
+
+    public bool DeployChanges(Deploy deploy, Site site, List<ActionObject> actions)
+    {
+        try
+        {
+            var options = deploy.Options;
+            using var client = new FtpClient(options["host"], options["user"], options["password"], int.Parse(options["port"]));
+            client.Connect();
+            foreach (var action in actions)
+            {
+                client.UploadFile(_store.GetFile(site, action.Path), $"{options.GetValueOrDefault("basePath")}/{action.Path}", FtpRemoteExists.Overwrite, true);
+            }
+
+            return true;
+        }
+        catch (Exception exception)
+        {
+            _deployLogService.Log(deploy, exception.Message);
+            return false;
+        }
     }
 }
